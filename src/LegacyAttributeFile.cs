@@ -151,16 +151,6 @@ namespace BRASATEC.Data.Legacy
                     throw(new Exception("The attribute could not be read."));
                 }
 
-                bool bHasLabelSect = false;
-                bool bHasQuestSect = false;
-                bool bHasLevsSect = false;
-                // This is called inside the loop, so the section flags are set once per attribute.
-                // The last call wins, and with zero attributes all three flags stay false.
-                objFile.HasOptionalSections(ref bHasLabelSect, ref bHasQuestSect, ref bHasLevsSect);
-                outFile.HasAttributeLabelSection = bHasLabelSect;
-                outFile.HasQuestionListSection = bHasQuestSect;
-                outFile.HasPriceTablesSection = bHasLevsSect;
-
                 // Create the Conjoint Data Set object representation of the attribute,
                 // adding levels with the corresponding value to zip in.
                 BRASATEC.Data.ConjointAttributes.Attribute a =
@@ -179,6 +169,16 @@ namespace BRASATEC.Data.Legacy
                 // We're done: add the attribute.
                 outFile.lstAttributes.Add(a);
             }
+
+            bool bHasLabelSect = false;
+            bool bHasQuestSect = false;
+            bool bHasLevsSect = false;
+            // The section flags belong to the file, so they are read once, whatever the number of
+            // attributes.
+            objFile.HasOptionalSections(ref bHasLabelSect, ref bHasQuestSect, ref bHasLevsSect);
+            outFile.HasAttributeLabelSection = bHasLabelSect;
+            outFile.HasQuestionListSection = bHasQuestSect;
+            outFile.HasPriceTablesSection = bHasLevsSect;
 
             string[] vecQuest = null;
             CoLegacyFileLib.ENUM_LEGACY_CHOICE_TASK_TYPE[] vecT = null;
