@@ -12,11 +12,17 @@ namespace BRASATEC.Data.Legacy.Tests
     {
         private readonly string strFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
+        /// <summary>
+        /// Creates the folder the test's files are written to.
+        /// </summary>
         public LegacyReaderTests()
         {
             Directory.CreateDirectory(this.strFolder);
         }
 
+        /// <summary>
+        /// Deletes the folder the test's files were written to.
+        /// </summary>
         public void Dispose()
         {
             Directory.Delete(strFolder, true);
