@@ -134,67 +134,72 @@ namespace BRASATEC.Data.Legacy
                 new CoLegacyFileLib.CoAttFileClass();
             objFile.OpenRead(strFile);
 
-            LegacyAttributeFile outFile = new LegacyAttributeFile();
-            // Get each of the attributes
-            int iNumAttributes = objFile.GetNumAttributes();
-            for (int i = 0; i < iNumAttributes; i++)
+            try
             {
-                string strAttLabel = string.Empty;
-                CoLegacyFileLib.ENUM_LEGACY_RANK_ORDER enumOrder = 0;
-                string[] vecLevelLabels = null;
-                double[] vecLevelValues = null;
-
-                // A false return stops the whole read with an exception, so one bad attribute
-                // means no attributes are returned. The COM file is not closed when this happens.
-                if (objFile.GetAttribute(i, ref strAttLabel, ref enumOrder, ref vecLevelLabels, ref vecLevelValues) == false)
+                LegacyAttributeFile outFile = new LegacyAttributeFile();
+                // Get each of the attributes
+                int iNumAttributes = objFile.GetNumAttributes();
+                for (int i = 0; i < iNumAttributes; i++)
                 {
-                    throw(new Exception("The attribute could not be read."));
-                }
+                    string strAttLabel = string.Empty;
+                    CoLegacyFileLib.ENUM_LEGACY_RANK_ORDER enumOrder = 0;
+                    string[] vecLevelLabels = null;
+                    double[] vecLevelValues = null;
 
-                // Create the Conjoint Data Set object representation of the attribute,
-                // adding levels with the corresponding value to zip in.
-                BRASATEC.Data.ConjointAttributes.Attribute a =
-                    new BRASATEC.Data.ConjointAttributes.Attribute(strAttLabel,
-                        BRASATEC.Data.ConjointAttributes.AttributeCodingMethod.Antieffects,
-                        ConvertLegacyRankOrder(enumOrder));
+                    // A false return stops the whole read with an exception, so one bad attribute
+                    // means no attributes are returned.
+                    if (objFile.GetAttribute(i, ref strAttLabel, ref enumOrder, ref vecLevelLabels, ref vecLevelValues) == false)
+                    {
+                        throw(new Exception("The attribute could not be read."));
+                    }
+
+                    // Create the Conjoint Data Set object representation of the attribute,
+                    // adding levels with the corresponding value to zip in.
+                    BRASATEC.Data.ConjointAttributes.Attribute a =
+                        new BRASATEC.Data.ConjointAttributes.Attribute(strAttLabel,
+                            BRASATEC.Data.ConjointAttributes.AttributeCodingMethod.Antieffects,
+                            ConvertLegacyRankOrder(enumOrder));
                 
-                // Add each level to the attribute
-                for (int j = 0; j < vecLevelLabels.Length; j++)
-                {
-                    // Labels and values are paired by index, so the values array must be at least
-                    // as long as the labels array or an IndexOutOfRangeException is thrown.
-                    a.AddLevel(new BRASATEC.Data.ConjointAttributes.AttributeLevel(vecLevelLabels[j], vecLevelValues[j]));
+                    // Add each level to the attribute
+                    for (int j = 0; j < vecLevelLabels.Length; j++)
+                    {
+                        // Labels and values are paired by index, so the values array must be at least
+                        // as long as the labels array or an IndexOutOfRangeException is thrown.
+                        a.AddLevel(new BRASATEC.Data.ConjointAttributes.AttributeLevel(vecLevelLabels[j], vecLevelValues[j]));
+                    }
+
+                    // We're done: add the attribute.
+                    outFile.lstAttributes.Add(a);
                 }
 
-                // We're done: add the attribute.
-                outFile.lstAttributes.Add(a);
+                bool bHasLabelSect = false;
+                bool bHasQuestSect = false;
+                bool bHasLevsSect = false;
+                // The section flags belong to the file, so they are read once, whatever the number of
+                // attributes.
+                objFile.HasOptionalSections(ref bHasLabelSect, ref bHasQuestSect, ref bHasLevsSect);
+                outFile.HasAttributeLabelSection = bHasLabelSect;
+                outFile.HasQuestionListSection = bHasQuestSect;
+                outFile.HasPriceTablesSection = bHasLevsSect;
+
+                string[] vecQuest = null;
+                CoLegacyFileLib.ENUM_LEGACY_CHOICE_TASK_TYPE[] vecT = null;
+                // This is read even if HasQuestionListSection is false. The loop expects non-null
+                // arrays with vecT at least as long as vecQuest.
+                objFile.GetQuestionList(ref vecQuest, ref vecT);
+                for (int i = 0; i < vecQuest.Length; i++)
+                {
+                    // Every task from the file starts out included, and filtering is applied
+                    // afterwards, for example from a Subscript File.
+                    outFile.lstTaskList.Add(new ChoiceTaskListItem(vecQuest[i], ConvertLegacyTaskType(vecT[i]), true));
+                }
+
+                return outFile;
             }
-
-            bool bHasLabelSect = false;
-            bool bHasQuestSect = false;
-            bool bHasLevsSect = false;
-            // The section flags belong to the file, so they are read once, whatever the number of
-            // attributes.
-            objFile.HasOptionalSections(ref bHasLabelSect, ref bHasQuestSect, ref bHasLevsSect);
-            outFile.HasAttributeLabelSection = bHasLabelSect;
-            outFile.HasQuestionListSection = bHasQuestSect;
-            outFile.HasPriceTablesSection = bHasLevsSect;
-
-            string[] vecQuest = null;
-            CoLegacyFileLib.ENUM_LEGACY_CHOICE_TASK_TYPE[] vecT = null;
-            // This is read even if HasQuestionListSection is false. The loop expects non-null
-            // arrays with vecT at least as long as vecQuest.
-            objFile.GetQuestionList(ref vecQuest, ref vecT);
-            for (int i = 0; i < vecQuest.Length; i++)
+            finally
             {
-                // Every task from the file starts out included, and filtering is applied
-                // afterwards, for example from a Subscript File.
-                outFile.lstTaskList.Add(new ChoiceTaskListItem(vecQuest[i], ConvertLegacyTaskType(vecT[i]), true));
+                objFile.Close();
             }
-
-            objFile.Close();
-
-            return outFile;
         }
 
 

@@ -34,30 +34,35 @@ namespace BRASATEC.Data.Legacy
                 new CoLegacyFileLib.CoConFileClass();
             objFile.OpenRead(strFile);
 
-            LegacyConstraintFile outFile = new LegacyConstraintFile();
-
-            // Constraints are read in file order by 0-based index, and each one is turned into a
-            // typed Constraint straight away.
-            int iNumConstraints = objFile.GetNumConstraints();
-            for (int i = 0; i < iNumConstraints; i++)
+            try
             {
-                // Use the first, second, and third fields to help determine if the constraint is a level-level,
-                // level-null, or linear-null constraint
-                int iFirst = 0;
-                int iSecond = 0;
-                int iThird = 0;
+                LegacyConstraintFile outFile = new LegacyConstraintFile();
+
+                // Constraints are read in file order by 0-based index, and each one is turned into a
+                // typed Constraint straight away.
+                int iNumConstraints = objFile.GetNumConstraints();
+                for (int i = 0; i < iNumConstraints; i++)
+                {
+                    // Use the first, second, and third fields to help determine if the constraint is a level-level,
+                    // level-null, or linear-null constraint
+                    int iFirst = 0;
+                    int iSecond = 0;
+                    int iThird = 0;
                 
-                // What the three fields mean depends on the third one; see Constraint.Import.
-                objFile.GetConstraint(i, ref iFirst, ref iSecond, ref iThird);
+                    // What the three fields mean depends on the third one; see Constraint.Import.
+                    objFile.GetConstraint(i, ref iFirst, ref iSecond, ref iThird);
 
-                // Import never produces a TwoLinearsConstraint, so every imported constraint is
-                // either a Level or a LinearZero constraint.
-                outFile.lstConstraints.Add(Constraint.Import(iFirst, iSecond, iThird));
+                    // Import never produces a TwoLinearsConstraint, so every imported constraint is
+                    // either a Level or a LinearZero constraint.
+                    outFile.lstConstraints.Add(Constraint.Import(iFirst, iSecond, iThird));
+                }
+
+                return outFile;
             }
-
-            objFile.Close();
-
-            return outFile;
+            finally
+            {
+                objFile.Close();
+            }
         }
 
         /// <summary>

@@ -60,33 +60,38 @@ namespace BRASATEC.Data.Legacy
                 new CoLegacyFileLib.CoEffFileClass();
             objFile.OpenRead(strFile);
 
-            LegacyEffectsFile outFile = new LegacyEffectsFile();
-
-            // Load in coding methods
-            int iNumAttributes = objFile.GetNumAttributes();
-            // Coding methods go in attribute order, so Codings[i] belongs to attribute i.
-            for (int i = 0; i < iNumAttributes; i++)
+            try
             {
-                outFile.lstCodings.Add(ConvertLegacyCodingMethod(objFile.GetCodingMethod(i)));
-            }
+                LegacyEffectsFile outFile = new LegacyEffectsFile();
 
-            // Load in attribute interactions
-            int iNumInteractions = objFile.GetNumInteractions();
-            for (int i = 0; i < iNumInteractions; i++)
+                // Load in coding methods
+                int iNumAttributes = objFile.GetNumAttributes();
+                // Coding methods go in attribute order, so Codings[i] belongs to attribute i.
+                for (int i = 0; i < iNumAttributes; i++)
+                {
+                    outFile.lstCodings.Add(ConvertLegacyCodingMethod(objFile.GetCodingMethod(i)));
+                }
+
+                // Load in attribute interactions
+                int iNumInteractions = objFile.GetNumInteractions();
+                for (int i = 0; i < iNumInteractions; i++)
+                {
+                    int iAtt1 = 0;
+                    int iAtt2 = 0;
+                    objFile.GetInteraction(i, ref iAtt1, ref iAtt2);
+                    // The two attribute indexes are passed through unchecked against the number of
+                    // attributes.
+                    outFile.lstInteractions.Add(new AttributeInteraction(iAtt1, iAtt2));
+                }
+
+                outFile.bEstimateNone = objFile.GetEstimateNone();
+
+                return outFile;
+            }
+            finally
             {
-                int iAtt1 = 0;
-                int iAtt2 = 0;
-                objFile.GetInteraction(i, ref iAtt1, ref iAtt2);
-                // The two attribute indexes are passed through unchecked against the number of
-                // attributes.
-                outFile.lstInteractions.Add(new AttributeInteraction(iAtt1, iAtt2));
+                objFile.Close();
             }
-
-            outFile.bEstimateNone = objFile.GetEstimateNone();
-
-            objFile.Close();
-
-            return outFile;
         }
 
 

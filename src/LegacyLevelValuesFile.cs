@@ -28,30 +28,35 @@ namespace BRASATEC.Data.Legacy
             // Attempt to load the Level Values File using COM library
             CoLegacyFileLib.IValFile objFile =
                 new CoLegacyFileLib.CoValFileClass();
-            // Close is reached only if no exception is thrown during the read.
             objFile.OpenRead(strFile);
-            LegacyLevelValuesFile outFile = new LegacyLevelValuesFile();
-
-            List<string> lstLabels = new List<string>();
-            List<double[]> lstLevelValues = new List<double[]>();
-
-            string strLabel = string.Empty;
-            double[] vecLevelValues = null;
-            // Attributes are read until the COM call returns false. This keeps AttributeLabels[i]
-            // matched with LevelValues[i], and an empty file gives two empty arrays.
-            while (objFile.ReadNextAttribute(ref strLabel, ref vecLevelValues))
+            try
             {
-                lstLabels.Add(strLabel);
-                // The array reference returned by the call is stored directly; each entry relies
-                // on the COM call filling vecLevelValues with a new array on every pass.
-                lstLevelValues.Add(vecLevelValues);
+                LegacyLevelValuesFile outFile = new LegacyLevelValuesFile();
+
+                List<string> lstLabels = new List<string>();
+                List<double[]> lstLevelValues = new List<double[]>();
+
+                string strLabel = string.Empty;
+                double[] vecLevelValues = null;
+                // Attributes are read until the COM call returns false. This keeps AttributeLabels[i]
+                // matched with LevelValues[i], and an empty file gives two empty arrays.
+                while (objFile.ReadNextAttribute(ref strLabel, ref vecLevelValues))
+                {
+                    lstLabels.Add(strLabel);
+                    // The array reference returned by the call is stored directly; each entry relies
+                    // on the COM call filling vecLevelValues with a new array on every pass.
+                    lstLevelValues.Add(vecLevelValues);
+                }
+
+                outFile.AttributeLabels = lstLabels.ToArray();
+                outFile.LevelValues = lstLevelValues.ToArray();
+
+                return outFile;
             }
-            objFile.Close();
-
-            outFile.AttributeLabels = lstLabels.ToArray();
-            outFile.LevelValues = lstLevelValues.ToArray();
-
-            return outFile;
+            finally
+            {
+                objFile.Close();
+            }
         }
     }
 }

@@ -23,40 +23,43 @@ namespace BRASATEC.Data.Legacy
             CoLegacyFileLib.IMtrxFile objFile =
                 new CoLegacyFileLib.CoMtrxFileClass();
             objFile.OpenRead(strFile);
-            LegacyMatrixFile outFile = new LegacyMatrixFile();
-
-            // Matrix File is a single value, containing rows and columns
-            int iNumRows = 0;
-            int iNumCols = 0;
-            double[] vecLinear = null;
-            objFile.GetMatrix(ref iNumRows, ref iNumCols, ref vecLinear);
-
-            // The COM call returns the values as one flat row-major array, so they are unpacked
-            // row by row. With 2 rows and 3 columns, element [1][2] comes from index 1*3+2 = 5 of
-            // the flat array.
-            outFile.Matrix = new double[iNumRows][];
-            int iRow = 0;
-            int iCount = 0;
-            // iCount carries on across rows rather than restarting, which is what gives the
-            // row-major order; resetting it per row would repeat the first row's values in every
-            // row.
-            for (; iRow < iNumRows; iRow++)
+            try
             {
-                outFile.Matrix[iRow] = new double[iNumCols];
-                int iCol = 0;
-                while (iCol < iNumCols)
+                LegacyMatrixFile outFile = new LegacyMatrixFile();
+
+                // Matrix File is a single value, containing rows and columns
+                int iNumRows = 0;
+                int iNumCols = 0;
+                double[] vecLinear = null;
+                objFile.GetMatrix(ref iNumRows, ref iNumCols, ref vecLinear);
+
+                // The COM call returns the values as one flat row-major array, so they are unpacked
+                // row by row. With 2 rows and 3 columns, element [1][2] comes from index 1*3+2 = 5 of
+                // the flat array.
+                outFile.Matrix = new double[iNumRows][];
+                int iRow = 0;
+                int iCount = 0;
+                // iCount carries on across rows rather than restarting, which is what gives the
+                // row-major order; resetting it per row would repeat the first row's values in every
+                // row.
+                for (; iRow < iNumRows; iRow++)
                 {
-                    outFile.Matrix[iRow][iCol] = vecLinear[iCount];
-                    iCol++;
-                    iCount++;
+                    outFile.Matrix[iRow] = new double[iNumCols];
+                    int iCol = 0;
+                    while (iCol < iNumCols)
+                    {
+                        outFile.Matrix[iRow][iCol] = vecLinear[iCount];
+                        iCol++;
+                        iCount++;
+                    }
                 }
+
+                return outFile;
             }
-
-            // Close runs only on the success path, so any exception thrown after OpenRead leaves
-            // the COM file open.
-            objFile.Close();
-
-            return outFile;
+            finally
+            {
+                objFile.Close();
+            }
         }
     }
 }

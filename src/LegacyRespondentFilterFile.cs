@@ -35,28 +35,33 @@ namespace BRASATEC.Data.Legacy
                 new CoLegacyFileLib.CoQalFileClass();
             objFile.OpenRead(strFile);
 
-            LegacyRespondentFilterFile outFile = new LegacyRespondentFilterFile();
-
-            // Filters are read by 0-based index in file order, and that order is kept in Filters.
-            int iNumFilters = objFile.GetNumFilters();
-            for (int i = 0; i < iNumFilters; i++)
+            try
             {
-                int iTask = 0;
-                CoLegacyFileLib.ENUM_LEGACY_FILE_FILTER_OP enumOp = 0;
-                // The comparison value is a double despite its name, and it goes to the
-                // RespondentFilter unrounded.
-                double iValue = 0;
-                // The COM call fills iTask, enumOp and iValue through the ref parameters, so their
-                // starting values are only placeholders.
-                objFile.GetFilter(i, ref iTask, ref enumOp, ref iValue);
+                LegacyRespondentFilterFile outFile = new LegacyRespondentFilterFile();
 
-                outFile.lstFilters.Add(
-                    new RespondentFilter(iTask, ConvertComparator(enumOp), iValue));
+                // Filters are read by 0-based index in file order, and that order is kept in Filters.
+                int iNumFilters = objFile.GetNumFilters();
+                for (int i = 0; i < iNumFilters; i++)
+                {
+                    int iTask = 0;
+                    CoLegacyFileLib.ENUM_LEGACY_FILE_FILTER_OP enumOp = 0;
+                    // The comparison value is a double despite its name, and it goes to the
+                    // RespondentFilter unrounded.
+                    double iValue = 0;
+                    // The COM call fills iTask, enumOp and iValue through the ref parameters, so their
+                    // starting values are only placeholders.
+                    objFile.GetFilter(i, ref iTask, ref enumOp, ref iValue);
+
+                    outFile.lstFilters.Add(
+                        new RespondentFilter(iTask, ConvertComparator(enumOp), iValue));
+                }
+
+                return outFile;
             }
-
-            objFile.Close();
-
-            return outFile;
+            finally
+            {
+                objFile.Close();
+            }
         }
 
         /// <summary>

@@ -26,19 +26,24 @@ namespace BRASATEC.Data.Legacy
                 new CoLegacyFileLib.CoSubFileClass();
             objFile.OpenRead(strFile);
 
-            LegacyTaskFilterFile outFile = new LegacyTaskFilterFile();
-            int[] vecTasks = null;
-            // The array the COM library returns is kept as it is, with no copy and no rebasing;
-            // callers must treat its entries as 1-based task indexes.
-            objFile.GetFilters(ref vecTasks);
+            try
+            {
+                LegacyTaskFilterFile outFile = new LegacyTaskFilterFile();
+                int[] vecTasks = null;
+                // The array the COM library returns is kept as it is, with no copy and no rebasing;
+                // callers must treat its entries as 1-based task indexes.
+                objFile.GetFilters(ref vecTasks);
 
-            // A caller that changes this array also changes the object's state, because the
-            // property exposes the same array.
-            outFile.IncludedTasks = vecTasks;
+                // A caller that changes this array also changes the object's state, because the
+                // property exposes the same array.
+                outFile.IncludedTasks = vecTasks;
 
-            objFile.Close();
-
-            return outFile;
+                return outFile;
+            }
+            finally
+            {
+                objFile.Close();
+            }
         }
     }
 }
