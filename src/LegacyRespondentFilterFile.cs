@@ -45,15 +45,14 @@ namespace BRASATEC.Data.Legacy
                 {
                     int iTask = 0;
                     CoLegacyFileLib.ENUM_LEGACY_FILE_FILTER_OP enumOp = 0;
-                    // The comparison value is a double despite its name, and it goes to the
-                    // RespondentFilter unrounded.
-                    double iValue = 0;
-                    // The COM call fills iTask, enumOp and iValue through the ref parameters, so their
+                    // The comparison value is a double, and it goes to the RespondentFilter unrounded.
+                    double dValue = 0;
+                    // The COM call fills iTask, enumOp and dValue through the ref parameters, so their
                     // starting values are only placeholders.
-                    objFile.GetFilter(i, ref iTask, ref enumOp, ref iValue);
+                    objFile.GetFilter(i, ref iTask, ref enumOp, ref dValue);
 
                     outFile.lstFilters.Add(
-                        new RespondentFilter(iTask, ConvertComparator(enumOp), iValue));
+                        new RespondentFilter(iTask, ConvertComparator(enumOp), dValue));
                 }
 
                 return outFile;
