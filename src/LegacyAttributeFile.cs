@@ -155,7 +155,7 @@ namespace BRASATEC.Data.Legacy
 
                     // Create the Conjoint Data Set object representation of the attribute,
                     // adding levels with the corresponding value to zip in.
-                    BRASATEC.Data.ConjointAttributes.Attribute a =
+                    BRASATEC.Data.ConjointAttributes.Attribute objAttribute =
                         new BRASATEC.Data.ConjointAttributes.Attribute(strAttLabel,
                             BRASATEC.Data.ConjointAttributes.AttributeCodingMethod.Antieffects,
                             ConvertLegacyRankOrder(enumOrder));
@@ -165,33 +165,33 @@ namespace BRASATEC.Data.Legacy
                     {
                         // Labels and values are paired by index, so the values array must be at least
                         // as long as the labels array or an IndexOutOfRangeException is thrown.
-                        a.AddLevel(new BRASATEC.Data.ConjointAttributes.AttributeLevel(vecLevelLabels[j], vecLevelValues[j]));
+                        objAttribute.AddLevel(new BRASATEC.Data.ConjointAttributes.AttributeLevel(vecLevelLabels[j], vecLevelValues[j]));
                     }
 
                     // We're done: add the attribute.
-                    outFile.lstAttributes.Add(a);
+                    outFile.lstAttributes.Add(objAttribute);
                 }
 
                 bool bHasLabelSect = false;
                 bool bHasQuestSect = false;
-                bool bHasLevsSect = false;
+                bool bHasPriceSect = false;
                 // The section flags belong to the file, so they are read once, whatever the number of
                 // attributes.
-                objFile.HasOptionalSections(ref bHasLabelSect, ref bHasQuestSect, ref bHasLevsSect);
+                objFile.HasOptionalSections(ref bHasLabelSect, ref bHasQuestSect, ref bHasPriceSect);
                 outFile.HasAttributeLabelSection = bHasLabelSect;
                 outFile.HasQuestionListSection = bHasQuestSect;
-                outFile.HasPriceTablesSection = bHasLevsSect;
+                outFile.HasPriceTablesSection = bHasPriceSect;
 
                 string[] vecQuest = null;
-                CoLegacyFileLib.ENUM_LEGACY_CHOICE_TASK_TYPE[] vecT = null;
+                CoLegacyFileLib.ENUM_LEGACY_CHOICE_TASK_TYPE[] vecTaskTypes = null;
                 // This is read even if HasQuestionListSection is false. The loop expects non-null
-                // arrays with vecT at least as long as vecQuest.
-                objFile.GetQuestionList(ref vecQuest, ref vecT);
+                // arrays with vecTaskTypes at least as long as vecQuest.
+                objFile.GetQuestionList(ref vecQuest, ref vecTaskTypes);
                 for (int i = 0; i < vecQuest.Length; i++)
                 {
                     // Every task from the file starts out included, and filtering is applied
                     // afterwards, for example from a Subscript File.
-                    outFile.lstTaskList.Add(new ChoiceTaskListItem(vecQuest[i], ConvertLegacyTaskType(vecT[i]), true));
+                    outFile.lstTaskList.Add(new ChoiceTaskListItem(vecQuest[i], ConvertLegacyTaskType(vecTaskTypes[i]), true));
                 }
 
                 return outFile;

@@ -109,20 +109,20 @@ namespace CoLegacyFileLib
         /// <summary>
         /// Tells which of the optional sections the file has.
         /// </summary>
-        public void HasOptionalSections(ref bool bHasLabelSect, ref bool bHasQuestSect, ref bool bHasLevsSect)
+        public void HasOptionalSections(ref bool bHasLabelSect, ref bool bHasQuestSect, ref bool bHasPriceSect)
         {
             bHasLabelSect = lstSections.Contains(AttributeLabelsSection);
             bHasQuestSect = lstSections.Contains(QuestionListSection);
-            bHasLevsSect = lstSections.Contains(PriceTablesSection);
+            bHasPriceSect = lstSections.Contains(PriceTablesSection);
         }
 
         /// <summary>
         /// Gets the labels and types of the tasks in the question list section.
         /// </summary>
-        public void GetQuestionList(ref string[] vecQuest, ref ENUM_LEGACY_CHOICE_TASK_TYPE[] vecTypes)
+        public void GetQuestionList(ref string[] vecQuest, ref ENUM_LEGACY_CHOICE_TASK_TYPE[] vecTaskTypes)
         {
             vecQuest = lstQuestions.ToArray();
-            vecTypes = lstTaskTypes.ToArray();
+            vecTaskTypes = lstTaskTypes.ToArray();
         }
 
         /// <summary>

@@ -25,12 +25,12 @@ namespace CoLegacyFileLib
         /// <summary>
         /// Tells which of the optional sections the file has.
         /// </summary>
-        void HasOptionalSections(ref bool bHasLabelSect, ref bool bHasQuestSect, ref bool bHasLevsSect);
+        void HasOptionalSections(ref bool bHasLabelSect, ref bool bHasQuestSect, ref bool bHasPriceSect);
 
         /// <summary>
         /// Gets the labels and types of the tasks in the question list section.
         /// </summary>
-        void GetQuestionList(ref string[] vecQuest, ref ENUM_LEGACY_CHOICE_TASK_TYPE[] vecTypes);
+        void GetQuestionList(ref string[] vecQuest, ref ENUM_LEGACY_CHOICE_TASK_TYPE[] vecTaskTypes);
 
         /// <summary>
         /// Closes the file.
