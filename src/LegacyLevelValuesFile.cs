@@ -9,7 +9,7 @@ namespace BRASATEC.Data.Legacy
     public class LegacyLevelValuesFile
     {
         /// <summary>
-        /// Gets an array array of attribute labels in this file.
+        /// Gets an array of attribute labels in this file.
         /// </summary>
         public string[] AttributeLabels { get; private set; }
 
